@@ -3,8 +3,8 @@
 # It keeps the folder that FormTransactionAbortEvent.GeneralPath names, starts the built
 # RedButtonAbortTransaction.exe with its two arguments (TOP LEFT, -1 -1 when none are given),
 # writes each line of standard input as the whole new TransactionStep.event, prints
-# "abort requested" when TransactionAbort.event appears, and at the end of its input deletes
-# TransactionStep.event (the transaction is over) and waits for the program to exit.
+# "abort requested" when the program ended on TransactionAbort.event, and at the end of its
+# input deletes TransactionStep.event (the transaction is over) and waits for the program to exit.
 set -u
 here=$(cd "$(dirname "$0")/.." && pwd)
 exe="$here/src/bin/Debug/net48/RedButtonAbortTransaction.exe"
