@@ -54,7 +54,7 @@ namespace RedButtonAbortTransaction
                 strTo = strFrom.Replace("<", strTo);
 
             var i1 = str.IndexOf(strFrom, StringComparison.Ordinal);
-            var i2 = str.IndexOf(strTo, StringComparison.Ordinal);
+            var i2 = i1 == -1 ? -1 : str.IndexOf(strTo, i1 + strFrom.Length, StringComparison.Ordinal);  // the closing marker after the opening one.
 
             if (i1 != -1 && i2 != -1)
                 result = str.Substring(i1 + strFrom.Length, i2 - i1 - strFrom.Length);

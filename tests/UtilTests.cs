@@ -12,5 +12,12 @@ namespace RedButtonAbortTransaction.Tests
             Assert.Equal("45", Util.GetStringBetweenTwoStrings(message, "<RT>"));
             Assert.Equal("", Util.GetStringBetweenTwoStrings(message, "<Remaining>"));
         }
+
+        [Fact]
+        public void GetStringBetweenTwoStrings_TakesTheClosingMarkerAfterTheOpeningOne()
+        {
+            Assert.Equal("45", Util.GetStringBetweenTwoStrings("</RT><RT>45</RT>", "<RT>"));
+            Assert.Equal(" 45 ", Util.GetStringBetweenTwoStrings("RT 45 RT", "RT"));
+        }
     }
 }
