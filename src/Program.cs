@@ -18,6 +18,8 @@ namespace RedButtonAbortTransaction
 
                 if (createdNew && int.TryParse(args[0], out var top) && int.TryParse(args[1], out var left))
                     Application.Run(new FormTransactionAbortEvent(top, left));
+
+                GC.KeepAlive(mutex);  // hold the mutex while the form runs.
             }
         }
     }
