@@ -123,12 +123,13 @@ namespace RedButtonAbortTransaction
         {
             if (_stepMessage != "")
             {
+                var stepMessage = _stepMessage;
                 _notRtCounter = 1111;
                 var remainingTime = false;
-                if (_stepMessage.Contains("</RT>")) // remaining time.
+                if (stepMessage.Contains("</RT>")) // remaining time.
                 {
                     var rt = 0;
-                    int.TryParse(Util.GetStringBetweenTwoStrings(_stepMessage, "<RT>", "</"), out rt);
+                    int.TryParse(Util.GetStringBetweenTwoStrings(stepMessage, "<RT>", "</"), out rt);
                     
                     remainingTime = rt > 0;
                     if (remainingTime)
@@ -144,11 +145,11 @@ namespace RedButtonAbortTransaction
                     }
                 }
 
-                if (remainingTime && !_stepMessage.Contains("</Remaining>"))
+                if (remainingTime && !stepMessage.Contains("</Remaining>"))
                 {
-                    if (_lastStepMessage != _stepMessage)
+                    if (_lastStepMessage != stepMessage)
                     {
-                        _lastStepMessage = _stepMessage;
+                        _lastStepMessage = stepMessage;
                         
                         for (var i = 0; i < 2; i++)
                         {
@@ -164,7 +165,7 @@ namespace RedButtonAbortTransaction
                             Refresh();
                         }
 
-                        var abortPermit = _stepMessage.Contains("<AP>1</AP>");
+                        var abortPermit = stepMessage.Contains("<AP>1</AP>");
 
                         if (RedButtonAbort != null && RedButtonAbort.Enabled != abortPermit)
                         {
@@ -175,7 +176,7 @@ namespace RedButtonAbortTransaction
                         richTextBox1.SelectionColor = abortPermit ? Color.DarkGreen : Color.Black;
                         richTextBox1.SelectionFont = new Font("Microsoft Sans Serif", 10F, FontStyle.Regular);
 
-                        var stepCode = Util.GetStringBetweenTwoStrings(_stepMessage, "<StepCode>", "</");
+                        var stepCode = Util.GetStringBetweenTwoStrings(stepMessage, "<StepCode>", "</");
                         richTextBox1.AppendText(Get1(stepCode));
                         richTextBox1.ScrollToCaret();
                     }
@@ -187,7 +188,7 @@ namespace RedButtonAbortTransaction
                     toolStripStatusLock.Visible = !RedButtonAbort.Enabled;
                 }
 
-                _stepMessage = "";
+                Interlocked.CompareExchange(ref _stepMessage, "", stepMessage); // keep a step that came in meanwhile.
             }
             else
             {
