@@ -177,7 +177,7 @@ namespace RedButtonAbortTransaction
                         richTextBox1.SelectionFont = new Font("Microsoft Sans Serif", 10F, FontStyle.Regular);
 
                         var stepCode = Util.GetStringBetweenTwoStrings(stepMessage, "<StepCode>", "</");
-                        richTextBox1.AppendText(Get1(stepCode));
+                        richTextBox1.AppendText(GetStepDescription(stepCode));
                         richTextBox1.ScrollToCaret();
                     }
                 }
@@ -259,7 +259,7 @@ namespace RedButtonAbortTransaction
             DictionaryHelps.Add("0", "ביטול עסקה נוכחית");
         }
 
-        public static string Get1(string stepCode)
+        public static string GetStepDescription(string stepCode)
         {
             var res = "Step Code: " + stepCode;
 
