@@ -42,7 +42,7 @@ namespace RedButtonAbortTransaction
 
         private static Font UsingFontStandard(FontStyle fs, bool forButtonEnter = false)
         {
-            return new Font("Arial", forButtonEnter ? (float) 12.25 : (float) 9.75, fs);
+            return new Font("Arial", forButtonEnter ? 12.25F : 9.75F, fs);
         }
         #endregion
 
