@@ -23,7 +23,7 @@ namespace RedButtonAbortTransaction
             if (button.Width < 85)
                 button.Font = UsingFont(FontStyle.Bold, k != -1);
             else
-                button.Font = UsingFontStandard(k == -1 ? 0 : FontStyle.Bold, k != -1);
+                button.Font = UsingFontStandard(k == -1 ? FontStyle.Regular : FontStyle.Bold, k != -1);
         }
 
         public static void ButtonMouseLeave(object sender)
