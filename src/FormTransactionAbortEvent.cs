@@ -128,8 +128,7 @@ namespace RedButtonAbortTransaction
                 var remainingTime = false;
                 if (stepMessage.Contains("</RT>")) // remaining time.
                 {
-                    var rt = 0;
-                    int.TryParse(Util.GetStringBetweenTwoStrings(stepMessage, "<RT>", "</"), out rt);
+                    int.TryParse(Util.GetStringBetweenTwoStrings(stepMessage, "<RT>", "</"), out var rt);
                     
                     remainingTime = rt > 0;
                     if (remainingTime)
